@@ -265,14 +265,14 @@ public class DrillSiteController : MonoBehaviour {
 	void Btns()
 	{
 		GameObject.Find("btn1").GetComponent<tk2dButton>().enabled=true;
-		GameObject.Find("btn1").AddComponent<ButtonEffect>();
+		GameObject.Find("btn1").AddComponent<ScaleBtnEffect>();
 		iTween.ScaleTo(GameObject.Find("btn1"),iTween.Hash("x",1.02f,"y",1.02f,"time",0.5f,"easetype",iTween.EaseType.easeOutSine,"looptype",iTween.LoopType.pingPong));
 	}
 	//btn tap------------------------------------------------------------
 	void tapBtn(int num)
 	{
 		btnNumber++;
-		Destroy(GameObject.Find("btn"+num).GetComponent<ButtonEffect>());
+		Destroy(GameObject.Find("btn"+num).GetComponent<ScaleBtnEffect>());
 		GameObject.Find("btn"+num).transform.localScale=new Vector3(1.0f,1.0f,1.0f);	
 		iTween.Stop(GameObject.Find("btn"+num));
 		// The 10th tap raises btnNumber to 11. That closes the pop-up and leads to shwPump.
@@ -288,7 +288,7 @@ public class DrillSiteController : MonoBehaviour {
 			GameObject.Find("btn"+num).GetComponent<tk2dButton>().enabled=false;
 			// Enables only the next button, which keeps taps in order.
 			GameObject.Find("btn"+btnNumber).GetComponent<tk2dButton>().enabled=true;
-			GameObject.Find("btn"+btnNumber).AddComponent<ButtonEffect>();
+			GameObject.Find("btn"+btnNumber).AddComponent<ScaleBtnEffect>();
 			GameObject.Find("btn"+btnNumber).GetComponent<SpriteRenderer>().color=new Color(1,1,1,1);
 		}
 	}

@@ -2,7 +2,7 @@
  * Drives the title screen: Awake calls the Java method QuDao on the current Android activity, and
  * Start fixes the camera aspect, starts the music if it is idle, loops three clouds and drops the
  * logo in. The logo tween's completion runs shwChar, which starts a squash loop and calls shwBtns,
- * and that tween's completion runs Btns, which adds ButtonEffect to Play. These steps are linked
+ * and that tween's completion runs Btns, which adds ScaleBtnEffect to Play. These steps are linked
  * only by method-name strings, so renaming one breaks the chain without a compile error.
  */
 using UnityEngine;
@@ -77,7 +77,7 @@ public class MainMenu : MonoBehaviour
     }
     void Btns()
     {
-        GameObject.Find("Play").AddComponent<ButtonEffect>();
+        GameObject.Find("Play").AddComponent<ScaleBtnEffect>();
     }
     void playBtn()
     {

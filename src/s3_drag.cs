@@ -43,7 +43,7 @@ public class s3_drag : MonoBehaviour
 						// part; OnMouseUp would otherwise return it to its start position.
 						Destroy(GameObject.Find(first_object).GetComponent<s3_drag>());
 						Destroy(GameObject.Find(first_object).GetComponent<BoxCollider>());
-						Destroy(GameObject.Find(second_object).GetComponent<ButtonEffect>());
+						Destroy(GameObject.Find(second_object).GetComponent<ScaleBtnEffect>());
 						iTween.Stop(GameObject.Find(second_object));
 						GameObject.Find(second_object).transform.localRotation = Quaternion.Euler(0, 0, 0);
 						GameObject.Find(first_object).GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f,0f);
