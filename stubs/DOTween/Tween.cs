@@ -7,7 +7,7 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    public enum Ease { Linear, OutBack }
+    public enum Ease { Linear, OutQuad, OutBack }
 
     public class Tween
     {
@@ -22,7 +22,7 @@ namespace DG.Tweening
         Vector3 start;
         float elapsed;
         internal float delay;
-        internal Ease ease = Ease.OutBack;
+        internal Ease ease = Ease.OutQuad;
         internal TweenCallback onComplete;
         int completedLoops;
 
@@ -71,13 +71,21 @@ namespace DG.Tweening
             target.localPosition = start + (to - start) * Curve(p);
             if (p < 1f) return;
             completedLoops = 1;
-            onComplete?.Invoke();
+            try
+            {
+                onComplete?.Invoke();
+            }
+            catch (Exception e)
+            {
+                Engine.Log("exception: " + e.GetType().Name + ": " + e.Message);
+            }
             active = false;
         }
 
         float Curve(float p)
         {
             if (ease == Ease.Linear) return p;
+            if (ease == Ease.OutQuad) return p * (2f - p);
             const float s = 1.70158f;
             float t = p - 1f;
             return 1f + (s + 1f) * t * t * t + s * t * t;

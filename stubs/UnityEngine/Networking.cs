@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 
@@ -9,7 +10,7 @@ namespace UnityEngine
 {
     internal static class Http
     {
-        static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+        static readonly HttpClient client = new HttpClient(new HttpClientHandler { UseProxy = false }) { Timeout = TimeSpan.FromSeconds(10) };
 
         /// <summary>UNITY_HOSTS, "host=host:port,...", points a host that the code names elsewhere.</summary>
         static string Redirect(string url)
@@ -25,31 +26,32 @@ namespace UnityEngine
             return url;
         }
 
-        /// <summary>Fetches the url; on failure error is Unity's text for it.</summary>
-        internal static byte[] Get(string url, out long status, out string error, out bool networkError)
+        /// <summary>
+        /// Fetches the url; on a network failure error is Unity's text for it, and an HTTP status
+        /// of 400 or more gives its reason phrase.
+        /// </summary>
+        internal static byte[] Get(string url, out long status, out string reason, out string error)
         {
             status = 0;
+            reason = null;
             error = null;
-            networkError = false;
             try
             {
                 using (HttpResponseMessage response = client.GetAsync(Redirect(url)).GetAwaiter().GetResult())
                 {
                     status = (long)response.StatusCode;
-                    byte[] body = response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
-                    if (!response.IsSuccessStatusCode) error = "HTTP/1.1 " + status + " " + response.ReasonPhrase;
-                    return body;
+                    reason = response.ReasonPhrase;
+                    return response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
                 }
             }
             catch (TaskCanceledException)
             {
-                networkError = true;
                 error = "Request timeout";
             }
-            catch (HttpRequestException)
+            catch (HttpRequestException e)
             {
-                networkError = true;
-                error = "Cannot connect to destination host";
+                error = e.InnerException is SocketException s && s.SocketErrorCode == SocketError.HostNotFound
+                    ? "Cannot resolve destination host" : "Cannot connect to destination host";
             }
             return new byte[0];
         }
@@ -65,8 +67,8 @@ namespace UnityEngine
 
         public WWW(string url)
         {
-            body = Http.Get(url, out long status, out string e, out bool network);
-            error = e;
+            body = Http.Get(url, out long status, out string reason, out string e);
+            error = e ?? (status >= 400 ? status + " " + reason : null);
         }
 
         /// <summary>Sizes the texture from the PNG received; a failed download leaves it as it was.</summary>
@@ -109,10 +111,10 @@ namespace UnityEngine.Networking
 
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
-            byte[] body = Http.Get(url, out long status, out string e, out bool network);
-            error = e;
-            isNetworkError = network;
-            isHttpError = !network && status >= 400;
+            byte[] body = Http.Get(url, out long status, out string reason, out string e);
+            isNetworkError = e != null;
+            isHttpError = !isNetworkError && status >= 400;
+            error = isHttpError ? "HTTP/1.1 " + status + " " + reason : e;
             downloadHandler = new DownloadHandler { data = body };
             return new UnityWebRequestAsyncOperation { isDone = true };
         }
