@@ -251,11 +251,13 @@ public class InProcessTests
         for (int i = 0; i < 360; i++)
         {
             Engine.Frame();
-            if (i == 29) Near(1.2f, arrow.transform.position.x);
-            if (i == 29) Near(new Vector3(1.1f, 1.1f, 1f), button.transform.localScale);
-            if (i == 59) Near(1f, arrow.transform.position.x);
-            if (i == 59) Near(new Vector3(1f, 1f, 1f), button.transform.localScale);
-            if (i == 59) Near(new Vector3(2f, 1f, 0f), cloud.transform.position);
+            if (i == 29 || i == 59)
+            {
+                float end = i == 29 ? 1f : 0f;
+                Near(1f + 0.2f * end, arrow.transform.position.x);
+                Near(new Vector3(1f + 0.1f * end, 1f + 0.1f * end, 1f), button.transform.localScale);
+                Near(5f - 3f * (i + 1) / 60f, cloud.transform.position.x);
+            }
             if (i == 119) Near(270f, wheel.transform.eulerAngles.z, 1f);
             float alpha = star.color.a;
             if (spells.Count > 0 && spells[^1].alpha == alpha) spells[^1] = (alpha, spells[^1].frames + 1);

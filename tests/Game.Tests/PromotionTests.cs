@@ -67,7 +67,7 @@ public class PromotionTests
 
     static (string, string) Hosts(int port) { return ("UNITY_HOSTS", "203.0.113.10=127.0.0.1:" + port); }
 
-    /// <summary>A real PNG of one colour.</summary>
+    /// <summary>A real PNG, all black.</summary>
     static byte[] Png(int width, int height)
     {
         MemoryStream png = new MemoryStream();
@@ -75,11 +75,7 @@ public class PromotionTests
         Chunk(png, "IHDR", BigEndian(width).Concat(BigEndian(height)).Concat(new byte[] { 8, 2, 0, 0, 0 }).ToArray());
         MemoryStream pixels = new MemoryStream();
         using (ZLibStream z = new ZLibStream(pixels, CompressionLevel.Optimal, true))
-            for (int y = 0; y < height; y++)
-            {
-                z.WriteByte(0);
-                for (int x = 0; x < width; x++) z.Write(new byte[] { 250, 180, 20 });
-            }
+            for (int y = 0; y < height; y++) z.Write(new byte[1 + 3 * width]);
         Chunk(png, "IDAT", pixels.ToArray());
         Chunk(png, "IEND", new byte[0]);
         return png.ToArray();
