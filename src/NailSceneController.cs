@@ -14,9 +14,9 @@ public class NailSceneController : MonoBehaviour
 	private static float drillPosY = 0.07f;
 
 	/// <summary>
-	/// Static, so it keeps its value across scene loads, and Start does not reset it. It drops by
-	/// 2.45 for each finished hole, which moves the drill target right: after two holes it is -4.9,
-	/// so the target x is -8.17 + 4.9 = -3.27.
+	/// Static, so it keeps its value across scene loads; Start resets it. It drops by 2.45 for each
+	/// finished hole, which moves the drill target right: after two holes it is -4.9, so the target
+	/// x is -8.17 + 4.9 = -3.27.
 	/// </summary>
 	public static float positionSet;
 
@@ -29,7 +29,7 @@ public class NailSceneController : MonoBehaviour
 	public static float nailPosX;
 
 	/// <summary>
-	/// Static like positionSet and not reset in Start. It drops by 2.42 for each finished nail.
+	/// Static like positionSet, and reset in Start. It drops by 2.42 for each finished nail.
 	/// </summary>
 	public static float hammerPosX;
 	
@@ -67,6 +67,9 @@ public class NailSceneController : MonoBehaviour
 		// "col1", "hole1" and "nail1".
 		GameManager.Instance.holeCol = 0;
 		GameManager.Instance.nailCount = 0;
+		NailSceneController.positionSet = 0f;
+		NailSceneController.nailPosX = 0f;
+		NailSceneController.hammerPosX = 0f;
 		this.drillCheck = false;
 		this.firtBatchWires = false;
 		this.secBatchWires = false;
