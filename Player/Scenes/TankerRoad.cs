@@ -11,7 +11,7 @@ public static partial class Scenes
         TankerCarScene road = Script<TankerCarScene>("s6");
         // The tanker drives in to x -33.9, then rides with the camera; the lane taps set it at x
         // -4.7 from the camera, so the camera starts there.
-        GameObject camera = Obj("Main Camera", -29.2f, 0f);
+        GameObject camera = Obj("Main Camera");
         camera.transform.localPosition = new Vector3(-29.2f, 0f, -10f);
         camera.AddComponent<Camera>();
 
