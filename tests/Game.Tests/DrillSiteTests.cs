@@ -30,7 +30,7 @@ public class DrillSiteTests
         Assert.Equal("ParticleSystem playing", PlayerRun.Component(lines.Shown("oil"), "ParticleSystem"));
         Assert.Equal("tk2dButton", PlayerRun.Component(lines.Shown("next"), "tk2dButton"));
         Assert.False(PlayerRun.Active(lines.Shown("rateUsBox")));
-        Assert.StartsWith("scene 7", lines[lines.Count - 1]);
+        Assert.Equal("scene 7", lines[lines.Count - 1]);
     }
 
     [Fact]

@@ -70,7 +70,7 @@ public class NailSiteTests
         Assert.True(float.Parse(PlayerRun.Component(lines.Shown("Main Camera"), "Camera").Substring(12), CultureInfo.InvariantCulture) > 6.3f);
         Assert.Contains("android: ShowWin", lines);
         Near(1f, PlayerRun.Scale(lines.Shown("next"))[0]);
-        Assert.StartsWith("scene 3", lines[lines.Count - 1]);
+        Assert.Equal("scene 3", lines[lines.Count - 1]);
     }
 
     [Fact]

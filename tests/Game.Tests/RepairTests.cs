@@ -32,7 +32,7 @@ public class RepairTests
             Assert.Equal(0f, PlayerRun.Angle(back));
         }
         Assert.Equal(0.7f, PlayerRun.Scale(lines.Shown("next"))[0]);
-        Assert.Equal("scene 5", lines.Last(l => l.StartsWith("scene ")).Substring(0, 7));
+        Assert.Equal("scene 5", lines.Last(l => l.StartsWith("scene ")));
     }
 
     [Fact]

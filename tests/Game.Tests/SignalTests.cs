@@ -19,7 +19,7 @@ public class SignalTests
         Assert.Equal("Camera size 6.22", PlayerRun.Component(lines.Shown("Main Camera"), "Camera"));
         Assert.Contains("android: ShowWin", lines);
         Assert.Equal(0.8f, PlayerRun.Scale(lines.Shown("next"))[0], 2);
-        Assert.StartsWith("scene 13", lines.Last());
+        Assert.Equal("scene 13", lines.Last());
     }
 
     [Fact]

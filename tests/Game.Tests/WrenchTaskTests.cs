@@ -40,7 +40,7 @@ public class WrenchTaskTests
         At(lines.Shown("part_3"), 0.02f, -0.17f);
         Assert.Equal(3, lines.Count(l => l == "screw fixed*******"));
         Assert.Equal(3, lines.Count(l => l == "screw tight*******"));
-        Assert.Equal(new[] { "android: ShowWin", "scene 15" }, lines.Where(l => l == "android: ShowWin" || l.StartsWith("scene 15")).Take(2));
+        Assert.Equal(new[] { "android: ShowWin", "scene 15" }, lines.Where(l => l == "android: ShowWin" || l.StartsWith("scene 1")).Skip(1));
     }
 
     [Fact]
