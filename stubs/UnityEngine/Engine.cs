@@ -178,7 +178,7 @@ namespace UnityEngine
         // ---- messages
 
         /// <summary>Calls a method by name (any visibility) on one component; exceptions are printed.</summary>
-        public static object Call(Component target, string method, object arg = null, bool withArg = false)
+        internal static object Call(Component target, string method, object arg = null, bool withArg = false)
         {
             MethodInfo m = Find(target.GetType(), method, withArg);
             if (m == null) return null;

@@ -142,7 +142,6 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Clamp01(float v) { return v < 0f ? 0f : v > 1f ? 1f : v; }
-        public static float Abs(float v) { return Math.Abs(v); }
     }
 
     public static class Random

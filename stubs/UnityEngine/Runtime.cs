@@ -12,11 +12,9 @@ namespace UnityEngine
 
         public static float timeScale = 1f;
 
-        public static int frameCount { get; internal set; }
+        internal static int frameCount;
 
         public static float deltaTime { get { return Engine.FrameTime * timeScale; } }
-
-        public static float time { get { return (float)now; } }
     }
 
     public enum KeyCode { Escape }
