@@ -119,10 +119,11 @@ public class InProcessTests
         Transform moved = Obj("moved").transform;
         Tween tween = moved.DOLocalMove(new Vector3(3f, 0f, 0f), 1f).SetDelay(0.5f);
         Dictionary<string, float> resumed = new Dictionary<string, float>();
+        int frame = 0;
         IEnumerator Wait(string name, CustomYieldInstruction wait)
         {
             yield return wait;
-            resumed[name] = Time.time;
+            resumed[name] = frame / 60f;
         }
         probe.StartCoroutine(Wait("start", new DOTweenCYInstruction.WaitForStart(tween)));
         probe.StartCoroutine(Wait("position", new DOTweenCYInstruction.WaitForPosition(tween, 0.4f)));
@@ -131,7 +132,7 @@ public class InProcessTests
         probe.StartCoroutine(Wait("kill", new DOTweenCYInstruction.WaitForKill(tween)));
         // Nothing rewinds the tween: its end, which kills it, ends this wait.
         probe.StartCoroutine(Wait("rewind", new DOTweenCYInstruction.WaitForRewind(tween)));
-        Run(2f);
+        for (frame = 1; frame <= 120; frame++) Engine.Frame();
         Near(0.5f, resumed["start"], 0.035f);
         Near(0.9f, resumed["position"], 0.035f);
         foreach (string end in new[] { "completion", "loops", "kill", "rewind" }) Near(1.5f, resumed[end], 0.035f);
