@@ -67,7 +67,7 @@ public static class PlayerRun
         return float.Parse(rest.Substring(0, rest.IndexOf(' ')), CultureInfo.InvariantCulture);
     }
 
-    public static bool Active(string line) { return line.Contains(") active") || line.Split(" | ")[0].EndsWith(" active"); }
+    public static bool Active(string line) { return line.Split(" | ")[0].EndsWith(" active"); }
 
     /// <summary>The state a component shows, such as "AudioSource playing" or "tk2dButton off".</summary>
     public static string Component(string line, string type)
