@@ -77,7 +77,7 @@ namespace DG.Tweening
             }
             catch (Exception e)
             {
-                Engine.Log("exception: " + e.GetType().Name + ": " + e.Message);
+                Engine.Report(e);
             }
             active = false;
         }

@@ -44,6 +44,9 @@ namespace UnityEngine
 
         public static void Log(string line) { Out.WriteLine(line); }
 
+        /// <summary>A script's exception is printed, and the frame goes on.</summary>
+        internal static void Report(Exception e) { Log("exception: " + e.GetType().Name + ": " + e.Message); }
+
         /// <summary>One line: world position, local scale, z angle, active, and each component's state.</summary>
         public static string Describe(GameObject go)
         {
@@ -193,8 +196,7 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                Exception inner = e.InnerException ?? e;
-                Log("exception: " + inner.GetType().Name + ": " + inner.Message);
+                Report(e.InnerException ?? e);
                 return null;
             }
         }
@@ -361,7 +363,7 @@ namespace UnityEngine
                 }
                 catch (Exception e)
                 {
-                    Engine.Log("exception: " + e.GetType().Name + ": " + e.Message);
+                    Engine.Report(e);
                     more = false;
                     stack.Clear();
                     break;
