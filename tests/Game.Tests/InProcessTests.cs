@@ -1,6 +1,7 @@
 /*
  * The parts that no scene starts (the EasyMobile runtime, the DOTween waits, SoundController,
- * iTweens and the effects), run in this process with the engine's frame loop.
+ * iTweens and the effects), and the progress flags that no Player output shows, run in this
+ * process with the engine's frame loop.
  */
 using System;
 using System.Collections;
@@ -272,5 +273,45 @@ public class InProcessTests
         // Three turns back take 24 s, then the turn starts over.
         Run(20f);
         Near(270f, wheel.transform.eulerAngles.z, 1f);
+    }
+
+    static void Tap(string name)
+    {
+        Assert.True(Engine.Touch(Engine.Objects.First(o => o.name == name)), "cannot touch " + name);
+        Engine.Frame();
+        Engine.Release();
+        Engine.Frame();
+    }
+
+    /// <summary>
+    /// The sea chain's progress flags, which no Player output shows, in scenes laid out by the
+    /// Player's own builders: the valve task sets them, home from the final scene clears one.
+    /// </summary>
+    [Fact]
+    public void ValveTaskSetsTheSeaFlagsAndHomeFromTheFinalSceneClearsTheReserves()
+    {
+        Func<int, bool> builder = Engine.Builder;
+        Engine.Builder = Scenes.Build;
+        try
+        {
+            GameManager.Instance.wrenchCheck = false;
+            Engine.Load(16);
+            Tap("valve");
+            Run(2f);
+            Assert.False(GameManager.Instance.seaReservesCheck);
+            Run(3f);
+            Assert.True(GameManager.Instance.seaReservesCheck);
+            Tap("next");
+            Assert.True(GameManager.Instance.wrenchCheck);
+
+            Engine.Load(10);
+            Run(14f);
+            Tap("home");
+            Assert.False(GameManager.Instance.seaReservesCheck);
+        }
+        finally
+        {
+            Engine.Builder = builder;
+        }
     }
 }
