@@ -42,7 +42,9 @@ public static partial class Scenes
         next.enabled = false;
         next.transform.localScale = Vector3.zero;
         scene.nextButton = next.gameObject;
+        // The rate-us box holds the button that goes on to the next scene.
         scene.rateUsBox = Obj("rateUsBox");
+        Button("later", site, null, null, "next", 0f, -1f, scene.rateUsBox);
         scene.rateUsBox.SetActive(false);
     }
 }

@@ -34,14 +34,16 @@ public class DrillSiteTests
     }
 
     [Fact]
-    public void OnlineFirstFinishShowsRateUsAndNextLaunchStartsCraneSound()
+    public void OnlineFirstFinishShowsRateUsWhoseButtonGoesOnAndNextLaunchStartsCraneSound()
     {
         string prefs = Path.Combine(Path.GetTempPath(), "prefs-drill-" + System.Guid.NewGuid().ToString("N") + ".txt");
-        List<string> lines = PlayerRun.Run(6, Drill + Buttons + Pump,
+        List<string> lines = PlayerRun.Run(6, Drill + Buttons + Pump + "tap next\ntap later\n",
             ("UNITY_OFFLINE", "0"), ("UNITY_PREFS", prefs));
         Assert.True(PlayerRun.Active(lines.Shown("rateUsBox")));
         Assert.Equal("tk2dButton off", PlayerRun.Component(lines.Shown("next"), "tk2dButton"));
         Assert.Contains("rateUsCheck\t1", File.ReadAllLines(prefs));
+        // next does nothing while the box shows; the box's button goes on.
+        Assert.Equal("scene 7", lines[lines.Count - 1]);
 
         lines = PlayerRun.Run(6, "wait 0.1\nshow cranesound\n", ("UNITY_OFFLINE", "0"), ("UNITY_PREFS", prefs));
         Assert.Equal("AudioSource playing", PlayerRun.Component(lines.Shown("cranesound"), "AudioSource"));
