@@ -6,12 +6,12 @@ using UnityEngine.UI;
 public class CraneSiteController : MonoBehaviour
 {
     /// <summary>
-    /// Static, so its value outlives this scene and carries into any later load of it; Start never
-    /// resets it.
+    /// Static, so its value outlives this scene; Awake sets it back on each load, because Start
+    /// runs again mid-scene.
     /// </summary>
     public static bool holeCheck = true;
     /// <summary>
-    /// Phase counter for the digger half, also static and never reset in Start. 1 is the first dig,
+    /// Phase counter for the digger half, also static and set back in Awake. 1 is the first dig,
     /// mixerIn raises it to 2 for the truck pour, diggingCraneIn to 3 for the second dig, and
     /// mixerIn again to 4 for the pipe stage.
     /// </summary>
@@ -22,6 +22,12 @@ public class CraneSiteController : MonoBehaviour
     /// Set in Start but never read in this class.
     /// </summary>
     bool fwdCheck, bwdCheck;
+    void Awake()
+    {
+        holeCheck = true;
+        cementTanker = 1;
+        GameManager.Instance.cranesCheck = true;
+    }
     // Use this for initialization
     void Start()
     {

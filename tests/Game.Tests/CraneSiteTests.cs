@@ -8,13 +8,15 @@ using Xunit;
 
 public class CraneSiteTests
 {
+    const string Play = "wait 3.1\nhold RightBtn 3.1\nhold DownBtn 2.1\nshow Btn\nhold Btn 4.1\nshow hole\nwait 8.1\nshow digger\n"
+            + "hold RightBtn 3.1\nhold DownBtn 5.1\nshow bighole\nwait 12.6\ntap Btn\nwait 14.1\nshow bighole\nshow concrete\nshow digger\n"
+            + "hold DownBtn 5.1\nshow cementhole\nwait 10.5\nshow controller\ndrag pipe1 pipeCol\nwait 4.2\nshow \"Main Camera\"\nwait 4.9\nshow pipe1\n"
+            + "drag pipe2 pipeCol\nwait 9.1\nshow pipe2\nwait 0.7\ntap next\n";
+
     [Fact]
     public void DrillDigPourDigAndSinkBothPipesLeadToTheRepair()
     {
-        List<string> lines = PlayerRun.Run(3, "wait 3.1\nhold RightBtn 3.1\nhold DownBtn 2.1\nshow Btn\nhold Btn 4.1\nshow hole\nwait 8.1\nshow digger\n"
-            + "hold RightBtn 3.1\nhold DownBtn 5.1\nshow bighole\nwait 12.6\ntap Btn\nwait 14.1\nshow bighole\nshow concrete\nshow digger\n"
-            + "hold DownBtn 5.1\nshow cementhole\nwait 10.5\nshow controller\ndrag pipe1 pipeCol\nwait 4.2\nshow \"Main Camera\"\nwait 4.9\nshow pipe1\n"
-            + "drag pipe2 pipeCol\nwait 9.1\nshow pipe2\nwait 0.7\ntap next\n");
+        List<string> lines = PlayerRun.Run(3, Play);
         Assert.Equal("tk2dButton", PlayerRun.Component(lines.Shown("Btn"), "tk2dButton"));
         Assert.Equal(1f, PlayerRun.Scale(lines.Shown("hole"))[1]);
         Assert.Equal(new[] { 3.39f, 2.32f, 0f }, PlayerRun.Pos(lines.Shown("digger", 0)));
@@ -31,6 +33,14 @@ public class CraneSiteTests
         Assert.Equal(new[] { -0.04f, -2.4f, 0f }, PlayerRun.Pos(lines.Shown("pipe2")));
         Assert.Equal(1, lines.Count(l => l == "android: ShowWin"));
         Assert.Equal("scene 4", lines.Last());
+    }
+
+    [Fact]
+    public void ASecondVisitPlaysToTheRepairAgain()
+    {
+        List<string> lines = PlayerRun.Run(3, Play + "load 3\n" + Play);
+        Assert.DoesNotContain(lines, l => l.StartsWith("exception: "));
+        Assert.Equal(new[] { "scene 3", "scene 4", "scene 3", "scene 4" }, lines.Where(l => l == "scene 3" || l == "scene 4"));
     }
 
     [Fact]
