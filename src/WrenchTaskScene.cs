@@ -4,8 +4,7 @@ using UnityEngine.SceneManagement;
 public class WrenchTaskScene : MonoBehaviour {
 	
 	/// <summary>
-	/// Static, so the counters outlive this object and keep their values if the scene is loaded
-	/// again; nothing here resets them, only Start's caller could.
+	/// Static, so the counters outlive this object; Start resets them, and newParts, on each load.
 	/// </summary>
 	public static int screwCheck;
 	public static int screwCount;
@@ -29,6 +28,10 @@ public class WrenchTaskScene : MonoBehaviour {
 	void Start () {
 
 		Camera.main.aspect = 1.5f;
+		screwCheck = 0;
+		screwCount = 0;
+		screwTight = 0;
+		newParts = 1;
 
 		for (int i = 4; i < 9; i++) {
 		GameObject.Find("part"+i).GetComponent<tk2dButton>().enabled = false;

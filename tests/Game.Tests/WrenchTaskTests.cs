@@ -18,8 +18,8 @@ public class WrenchTaskTests
         Assert.True(System.Math.Abs(pos[0] - x) < 0.02f && System.Math.Abs(pos[1] - y) < 0.02f, line);
     }
 
-    [Fact]
-    public void WrenchTaskPlaysToTankerFill()
+    /// <summary>Bolts, old parts, new parts and screws, the screws tightened, then next.</summary>
+    static string Play()
     {
         string script = Bolts;
         for (int i = 4; i <= 8; i++) script += "tap part" + i + "\nwait 0.8\n";
@@ -28,8 +28,13 @@ public class WrenchTaskTests
         for (int i = 1; i <= 3; i++) script += "drag part_" + i + " col" + i + "\nwait 0.8\n";
         script += "wait 0.3\n";
         for (int i = 1; i <= 3; i++) script += "drag wrench col" + i + "\nwait 4.1\n";
-        script += "show part8\nshow part55a\nshow part_3\nwait 1.5\ntap next\n";
-        List<string> lines = PlayerRun.Run(13, script);
+        return script + "show part8\nshow part55a\nshow part_3\nwait 1.5\ntap next\n";
+    }
+
+    [Fact]
+    public void WrenchTaskPlaysToTankerFill()
+    {
+        List<string> lines = PlayerRun.Run(13, Play());
 
         Assert.Contains("inside the function", lines);
         At(lines.Shown("wrench", 0), -2.87f, 1.13f);
@@ -41,6 +46,14 @@ public class WrenchTaskTests
         Assert.Equal(3, lines.Count(l => l == "screw fixed*******"));
         Assert.Equal(3, lines.Count(l => l == "screw tight*******"));
         Assert.Equal(new[] { "android: ShowWin", "scene 15" }, lines.Where(l => l == "android: ShowWin" || l.StartsWith("scene 1")).Skip(1));
+    }
+
+    [Fact]
+    public void ASecondPlayReachesTheTankerFillAgain()
+    {
+        List<string> lines = PlayerRun.Run(13, Play() + "load 13\n" + Play());
+        Assert.Equal(new[] { "scene 13", "scene 15", "scene 13", "scene 15" }, lines.Where(l => l == "scene 13" || l == "scene 15"));
+        Assert.Equal("scene 15", lines.Last());
     }
 
     [Fact]
