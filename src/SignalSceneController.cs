@@ -9,8 +9,7 @@ using UnityEngine.SceneManagement;
 public class SignalSceneController : MonoBehaviour
 {
     /// <summary>
-    /// Static, so it keeps its value across scene loads; replaying without a restart starts from
-    /// the shifted value, not from 0.
+    /// Static, so it keeps its value across scene loads; Start resets it to 0.
     /// </summary>
     public static float nailPosX;
     public GameObject signal1;
@@ -22,6 +21,7 @@ public class SignalSceneController : MonoBehaviour
     private void Start()
     {
         Camera.main.aspect = 1.5f;
+        SignalSceneController.nailPosX = 0f;
         // The button stays off until the ship arrives, so it can't be tapped early.
         GameObject.Find("on").GetComponent<tk2dButton>().enabled = false;
         iTween.MoveTo(GameObject.Find("ship"), iTween.Hash("x", -4.9f, "y", 2.6f, "islocal", true, "speed", 2f, "easetype", iTween.EaseType.linear, "oncomplete", "shwBtn", "oncompletetarget", this.gameObject));
