@@ -20,7 +20,7 @@ public class TankerCarScene : MonoBehaviour {
 
 	void Start(){
 		Camera.main.aspect = 1.5f;
-		if (GameManager.Instance.wrenchCheck) {
+		if (GameManager.Instance.seaReservesCheck) {
 			GameObject.Find ("road").GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("road2");
 			GameObject.Find ("road2").GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("road2");
 		} else {

@@ -27,6 +27,16 @@ public class TankerRoadTests
     }
 
     [Fact]
+    public void ALandPlayAfterASeaPlayDrivesTheLandRoad()
+    {
+        // The valve task ends the sea chain; the final scene's replay leads to land from the level select.
+        var lines = PlayerRun.Run(16, "tap valve\nwait 5\ntap next\nwait 0.1\nshow road\nload 10\ntap replay\nwait 2\ntap land\nwait 4.3\nload 7\nwait 0.1\nshow road\n");
+        Assert.Contains("sprite road2", lines.Shown("road", 0));
+        Assert.Contains("scene 2", lines);
+        Assert.Contains("sprite s7/road", lines.Shown("road", 1));
+    }
+
+    [Fact]
     public void ACarMetInTheTankersLaneEndsTheRun()
     {
         // In the lower lane the tanker meets the first car at about 7.5 s.
