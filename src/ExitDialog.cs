@@ -68,6 +68,8 @@ public class ExitDialog : MonoBehaviour {
 			"oncomplete", string.Empty,
 			"oncompletetarget", this.gameObject
 		));
+				GameObject.Find("Play").GetComponent<tk2dButton>().enabled = true;
+				GameObject.Find ("privacybtn").GetComponent<tk2dButton> ().enabled = true;
 	}
 
 }

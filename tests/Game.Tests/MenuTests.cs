@@ -38,7 +38,7 @@ public class MenuTests
     public void BackKeySlidesTheExitPanelInAndItsAnswersSlideItOutOrQuit()
     {
         List<string> lines = PlayerRun.Run(0, "tap ok\nkey escape\nwait 0.3\nshow exit\nshow Play\nshow privacybtn\ntap no\nwait 0.3\nshow exit\nshow Play\nshow privacybtn\n"
-            + "key escape\nwait 0.3\ntap rate\nwait 0.3\nshow exit\nkey escape\ntap yes\nshow exit\n");
+            + "key escape\nwait 0.3\ntap rate\nwait 0.3\nshow exit\nshow Play\nshow privacybtn\nkey escape\ntap yes\nshow exit\n");
         Assert.Equal(new[] { 0f, 0f, 0f }, PlayerRun.Pos(lines.Shown("exit", 0)));
         Assert.Equal("tk2dButton off", PlayerRun.Component(lines.Shown("Play", 0), "tk2dButton"));
         Assert.Equal("tk2dButton off", PlayerRun.Component(lines.Shown("privacybtn", 0), "tk2dButton"));
@@ -46,6 +46,9 @@ public class MenuTests
         Assert.Equal("tk2dButton", PlayerRun.Component(lines.Shown("Play", 1), "tk2dButton"));
         Assert.Equal("tk2dButton", PlayerRun.Component(lines.Shown("privacybtn", 1), "tk2dButton"));
         Assert.Equal(new[] { 10f, 0f, 0f }, PlayerRun.Pos(lines.Shown("exit", 2)));
+        // rate turns them back on as no does.
+        Assert.Equal("tk2dButton", PlayerRun.Component(lines.Shown("Play", 2), "tk2dButton"));
+        Assert.Equal("tk2dButton", PlayerRun.Component(lines.Shown("privacybtn", 2), "tk2dButton"));
         // yes quits: nothing after it runs.
         Assert.Equal("quit", lines.Last());
         Assert.Equal(3, lines.Count(l => l.StartsWith("exit: ")));
