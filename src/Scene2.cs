@@ -48,9 +48,9 @@ public class Scene2 : MonoBehaviour
         }
         else
         {
-            // Leaving the first page makes Back usable, so it is enabled and restored to full
-            // alpha.
-            GameObject.Find("BackBtn").GetComponent<tk2dButton>().enabled = true;
+            // Leaving the first page makes Back usable, so it is restored to full alpha; it stays
+            // off until nextBtnfalse turns it on at the slide's end.
+            GameObject.Find("BackBtn").GetComponent<tk2dButton>().enabled = false;
             GameObject.Find("BackBtn").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
             iTween.MoveTo(GameObject.Find("Objs"), iTween.Hash("x", GameObject.Find("Objs").transform.position.x - 10, "time", 0.5, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "nextBtnfalse", "oncompletetarget", this.gameObject));
         }
@@ -76,7 +76,7 @@ public class Scene2 : MonoBehaviour
         }
         else
         {
-            GameObject.Find("NextBtn").GetComponent<tk2dButton>().enabled = true;
+            GameObject.Find("NextBtn").GetComponent<tk2dButton>().enabled = false;
             GameObject.Find("NextBtn").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
             iTween.MoveTo(GameObject.Find("Objs"), iTween.Hash("x", GameObject.Find("Objs").transform.position.x + 10, "time", 0.5, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "BackBtnfalse", "oncompletetarget", this.gameObject));
         }

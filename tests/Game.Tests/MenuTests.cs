@@ -77,8 +77,9 @@ public class MenuTests
     [Fact]
     public void GalleryPagesToTheEndAndBackWithEachEndButtonOff()
     {
-        List<string> lines = PlayerRun.Run(17, "tap BackBtn\nshow Objs\ntap NextBtn\nwait 0.6\ntap NextBtn\nwait 0.6\nshow Objs\nshow NextBtn\n"
-            + "tap BackBtn\nwait 0.6\ntap BackBtn\nwait 0.6\nshow Objs\nshow BackBtn\nshow NextBtn\n");
+        // A tap on the other button during a slide does nothing, so the row stays on the page grid.
+        List<string> lines = PlayerRun.Run(17, "tap BackBtn\nshow Objs\ntap NextBtn\ntap BackBtn\nwait 0.6\ntap NextBtn\nwait 0.6\nshow Objs\nshow NextBtn\n"
+            + "tap BackBtn\ntap NextBtn\nwait 0.6\ntap BackBtn\nwait 0.6\nshow Objs\nshow BackBtn\nshow NextBtn\n");
         Assert.Equal(0f, PlayerRun.Pos(lines.Shown("Objs", 0))[0]);
         Assert.Equal(-20f, PlayerRun.Pos(lines.Shown("Objs", 1))[0]);
         string next = lines.Shown("NextBtn", 0);
