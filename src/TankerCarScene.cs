@@ -67,7 +67,7 @@ public class TankerCarScene : MonoBehaviour {
 		// Lower lane. With the tanker here, the newest "car_" car is made non-solid, so a car
 		// already in this lane stays harmless while the tanker is in it.
 		GameObject.Find ("tanker").transform.localPosition = new Vector3 (-4.7f, -2.18f, 1);
-		if (car2Count > 0) {
+		if (car2Count > 0 && GameObject.Find ("car_"+car2Count) != null) {
 			// Only the most recent "car_" object is touched; older "car_" cars keep whatever
 			// collider state they had.
 			GameObject.Find ("car_"+car2Count).GetComponent<BoxCollider>().enabled = false;
@@ -76,7 +76,7 @@ public class TankerCarScene : MonoBehaviour {
 
 	void UpBtn(){
 		GameObject.Find ("tanker").transform.localPosition = new Vector3 (-4.7f,-1.18f, 1);
-		if (car2Count > 0) {
+		if (car2Count > 0 && GameObject.Find ("car_"+car2Count) != null) {
 			GameObject.Find ("car_"+car2Count).GetComponent<BoxCollider>().enabled = true;
 		}
 	}
