@@ -35,8 +35,12 @@ public class LoadImage : MonoBehaviour
             Link = new WWW(WebUrl);
             // Yielding the WWW suspends the coroutine until the download completes.
             yield return Link;
-            Link.LoadImageIntoTexture(tex);
-            GameManager.Instance.texture = tex;
+            // On a failed download GameManager.Instance.texture keeps its previous value.
+            if (string.IsNullOrEmpty(Link.error))
+            {
+                Link.LoadImageIntoTexture(tex);
+                GameManager.Instance.texture = tex;
+            }
             
         }
 

@@ -112,16 +112,17 @@ public class PromotionTests
     }
 
     [Fact]
-    public void WithTheServerDownOrOfflineOnlyTheBlankTextureIsStored()
+    public void WithTheServerDownThePictureMissingOrOfflineNoPromotionShows()
     {
         List<string> down = PlayerRun.Run(0, "wait 0.1\nload 13\nwait 1\n", Hosts(FreePort()));
         Assert.Equal(new[] { "Cannot connect to destination host", "Cannot connect to destination host", "scene 13", "inside the function" }, down.Skip(2));
 
-        // Without its picture the status and link still come, and the blank 4 x 4 texture shows.
+        // Without its picture the status and link still come, but no texture is stored, so nothing shows.
         using (Server server = new Server(picture: false))
         {
             List<string> lines = PlayerRun.Run(0, "wait 0.1\nload 13\nwait 1\nshow image\n", Hosts(server.Port));
-            Assert.Equal("Image sprite texture 4x4", PlayerRun.Component(lines.Shown("image"), "Image"));
+            Assert.Contains("inside the function", lines);
+            Assert.Equal("Image", PlayerRun.Component(lines.Shown("image"), "Image"));
             Assert.Contains("GET /unity-ads/api/getAdImg?id=7 404", server.Stop());
         }
 
