@@ -12,13 +12,15 @@ public class PipeDrag : MonoBehaviour {
 	public event Action ActionUpEvent;
 	public Vector3 pos;
 	public int sort_ord;
+	public int child_ord;
 
 	/// <summary>
-	/// Start position and sort order are saved so a drop outside the target can restore both.
+	/// Start position and sort orders are saved so a drop outside the target can restore them.
 	/// </summary>
 	void Start() {
 		pos = gameObject.transform.position;
 		sort_ord = gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
+		child_ord = gameObject.transform.GetChild (0).GetComponent<SpriteRenderer> ().sortingOrder;
 	}
 
 	void OnMouseDown()
@@ -63,7 +65,7 @@ public class PipeDrag : MonoBehaviour {
 		if (gameObject.transform.name == "ironpipe") {
 			iTween.Resume (gameObject);
 			gameObject.GetComponent<SpriteRenderer> ().sortingOrder = sort_ord;
-			gameObject.transform.GetChild (0).GetComponent<SpriteRenderer> ().sortingOrder = sort_ord;
+			gameObject.transform.GetChild (0).GetComponent<SpriteRenderer> ().sortingOrder = child_ord;
 			// Runs only when no trigger removed this component, so a missed drop returns the pipe
 			// to its start.
 			gameObject.transform.position = pos;
@@ -74,6 +76,7 @@ public class PipeDrag : MonoBehaviour {
 		{
 			iTween.Resume (gameObject);
 			gameObject.GetComponent<SpriteRenderer> ().sortingOrder = sort_ord;
+			gameObject.transform.GetChild (0).GetComponent<SpriteRenderer> ().sortingOrder = child_ord;
 			gameObject.transform.position = pos;
 			GameObject.Find ("pointer1").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0);
 		}

@@ -15,6 +15,7 @@ public class s2_drag : MonoBehaviour
 
     public Vector3 pos;
     public int sort_ord;
+    public int child_ord;
 
     void Start()
     {
@@ -22,6 +23,7 @@ public class s2_drag : MonoBehaviour
         // after Start changes where it snaps back to.
         pos = gameObject.transform.position;
         sort_ord = gameObject.GetComponent<SpriteRenderer>().sortingOrder;
+        child_ord = gameObject.transform.GetChild(0).GetComponent<SpriteRenderer>().sortingOrder;
 
 
     }
@@ -42,7 +44,7 @@ public class s2_drag : MonoBehaviour
         if(transform.name== "pipe"+GameManager.Instance.pipeCount){
             iTween.Pause(gameObject);
             // 60 lifts the pipe above other sprites and its first child goes one below it; the
-            // original order is put back from sort_ord on release.
+            // original orders are put back from sort_ord and child_ord on release.
             gameObject.GetComponent<SpriteRenderer>().sortingOrder = 60;
             gameObject.transform.GetChild(0).GetComponent<SpriteRenderer>().sortingOrder = 59;
             GameObject.Find("pointer1").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
@@ -86,6 +88,7 @@ public class s2_drag : MonoBehaviour
         if(transform.name== "pipe"+GameManager.Instance.pipeCount){
             iTween.Resume(gameObject);
             gameObject.GetComponent<SpriteRenderer>().sortingOrder = sort_ord;
+            gameObject.transform.GetChild(0).GetComponent<SpriteRenderer>().sortingOrder = child_ord;
             gameObject.transform.position = pos;
             GameObject.Find("pointer1").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
         }
