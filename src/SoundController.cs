@@ -19,7 +19,7 @@ public class SoundController : MonoBehaviour
     {
         get
         {
-            if (inst == null)
+            if (ReferenceEquals(inst, null))
             {
                 inst = new SoundController();
             }
