@@ -41,7 +41,7 @@ public class LoadImage : MonoBehaviour
                 Link.LoadImageIntoTexture(tex);
                 GameManager.Instance.texture = tex;
             }
-            
+            Link.Dispose();
         }
 
     }

@@ -57,7 +57,7 @@ namespace UnityEngine
         }
     }
 
-    public class WWW : CustomYieldInstruction
+    public class WWW : CustomYieldInstruction, IDisposable
     {
         readonly byte[] body;
 
@@ -82,6 +82,8 @@ namespace UnityEngine
         }
 
         static int BigEndian(byte[] b, int at) { return b[at] << 24 | b[at + 1] << 16 | b[at + 2] << 8 | b[at + 3]; }
+
+        public void Dispose() { }
     }
 }
 
