@@ -884,7 +884,6 @@ public class NailSceneController : MonoBehaviour
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		if (this.drillCheck)
 		{
-			float num = 1f;
 			// The hole's tween target is re-issued every frame until its y scale reaches 1. Then
 			// its collider is cleared, and the branch is chosen by holeCol: 1 to 4 return the
 			// drill left, 5 moves on to hole 6 directly, and 6 ends drilling.
@@ -980,7 +979,7 @@ public class NailSceneController : MonoBehaviour
 				iTween.ScaleTo(GameObject.Find("hole" + GameManager.Instance.holeCol), iTween.Hash(new object[]
 				{
 					"y",
-					GameObject.Find("hole" + GameManager.Instance.holeCol).transform.localScale.y + num,
+					GameObject.Find("hole" + GameManager.Instance.holeCol).transform.localScale.y + 1f,
 					"time",
 					2,
 					"easetype",

@@ -67,8 +67,7 @@ public class s1_drag : MonoBehaviour
         Vector3 target = Camera.main.ScreenToWorldPoint(position) + this.offset;
         // z is forced to 0 so the dragged sprite stays on the scene plane whatever the camera
         // depth.
-        Vector3 flattened = new Vector3(target.x, target.y, 0.0f);
-        base.gameObject.transform.position = flattened;
+        base.gameObject.transform.position = new Vector3(target.x, target.y, 0.0f);
         if (this.ActionMoveEvent != null)
             this.ActionMoveEvent();
     }

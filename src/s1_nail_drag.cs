@@ -84,8 +84,7 @@ public class s1_nail_drag : MonoBehaviour
     {
         Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
         Vector3 target = Camera.main.ScreenToWorldPoint(position) + this.offset;
-        Vector3 flattened = new Vector3(target.x, target.y, 0.0f);
-        base.gameObject.transform.position = flattened;
+        base.gameObject.transform.position = new Vector3(target.x, target.y, 0.0f);
         // Checked on every drag frame, so a wire snaps the moment it enters the target square, not
         // on release.
         if (base.gameObject.transform.tag == "wires")
