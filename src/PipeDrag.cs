@@ -51,8 +51,8 @@ public class PipeDrag : MonoBehaviour {
 	}
 	void OnMouseDrag()
 	{
-		Vector3 screenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
-		Vector3 mouseToWorldPos = Camera.main.ScreenToWorldPoint(screenPoint) + offset;
+		Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+		Vector3 mouseToWorldPos = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
 		// z is fixed at -1, in front of the scene, matching where PipeCollision places pipes.
 		gameObject.transform.position = new Vector3 (mouseToWorldPos.x, mouseToWorldPos.y, -1);
 		if (ActionMoveEvent != null) {
