@@ -29,8 +29,8 @@ public class LoadImage : MonoBehaviour
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
             WebUrl = "http://203.0.113.10/unity-ads/api/getAdImg?id=7";
-            // LoadImageInteriorTexture is not what sizes this: the 4×4 size is only initial,
-            // because LoadImageIntoTexture resizes the texture to the downloaded image.
+            // The 4×4 size is only initial, because LoadImageIntoTexture resizes the texture to
+            // the downloaded image.
             tex = new Texture2D(4, 4, TextureFormat.DXT1, false);
             Link = new WWW(WebUrl);
             // Yielding the WWW suspends the coroutine until the download completes.
